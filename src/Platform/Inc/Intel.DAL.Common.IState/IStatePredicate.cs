@@ -1,0 +1,7 @@
+namespace Intel.DAL.Common.IState
+{
+	public interface IStatePredicate
+	{
+		bool Test(IStateNav nav);
+	}
+}
