@@ -36,5 +36,4 @@ namespace Intel.DAL.Common.IState
 
 	}
 
-	public enum EPerm : byte { None = 0, ReadValid = 1, WriteValid = 2, ReadWriteValid = 255 }
 }

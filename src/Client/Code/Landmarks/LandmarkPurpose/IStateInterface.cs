@@ -460,6 +460,12 @@ namespace Intel.DAL.Common.IState {
 	}
 
 	/// <summary>
+	/// parsed SNL token interface
+	/// </summary>
+	public interface ISnlToken {
+	}
+
+	/// <summary>
 	/// parsed SNL operand token interface
 	/// </summary>
 	public interface ISnlOperandToken : ISnlToken {

@@ -4,52 +4,64 @@ using Intel.DAL.Common.BinaryUtilities;
 namespace Intel.DAL.Common.IState {
 	public class BitDataAddressable : BitData, IStateAddressable { // Provides an implementation of the addressable interface
 
-		public BitDataAddressable(IStateVertexAddressable vertexAddressable, BitData bitData) {
+		public BitDataAddressable(IStateVertexAddressable vertexAddressable, BitData bitData) : base(bitData) {
 			vertex = vertexAddressable;
 		}
        
         public IStateVertexAddressable vertex { set; get; }
 
         public BitData AddressableStateRead(int offset) {
-            throw new NotSupportedException();
+            return AddressableStateRead((long)offset);
         }
 
         public BitData AddressableStateRead(long offset) {
-            throw new NotSupportedException();
+            return AddressableStateRead(offset, vertex.AccessBitGranularity);
         }
 
         public BitData AddressableStateRead(int offset,int size) {
-            throw new NotSupportedException();
+            return AddressableStateRead((long)offset, size);
         }
 
         public BitData AddressableStateRead(long offset, int size)
         {
-            throw new NotSupportedException();
+            return AddressableStateRead(AddressIndices(offset, size));
         }
 
         public BitData AddressableStateRead(IndexList indices) {
-            throw new NotSupportedException();
+            BitData data = new BitData(indices.Count);
+            for (int i = 0; i < indices.Count; i++)
+                data[i] = this[indices[i]];
+            return data;
         }
 
         public void AddressableStateWrite(BitData data, int offset) {
-            throw new NotSupportedException();
+            AddressableStateWrite(data, (long)offset);
         }
 
         public void AddressableStateWrite(BitData data, long offset) {
-            throw new NotSupportedException();
+            AddressableStateWrite(data, offset, vertex.AccessBitGranularity);
         }
 
         public void AddressableStateWrite(BitData data, int offset, int size) {
-            throw new NotSupportedException();
+            AddressableStateWrite(data, (long)offset, size);
         }
 
         public void AddressableStateWrite(BitData data, long offset, int size) {
-            throw new NotSupportedException();
+            AddressableStateWrite(data, AddressIndices(offset, size));
         }
 
         public void AddressableStateWrite(BitData data, IndexList indices)
         {
-            throw new NotSupportedException();
+            for (int i = 0; i < indices.Count; i++)
+                this[indices[i]] = i < data.Length && data[i];	// fill with zeros past the value, mask the value past the access
+        }
+
+        // the bit indices of size bits from the address offset
+        private IndexList AddressIndices(long offset, int size) {
+            IndexList indices = new IndexList();
+            for (int i = 0; i < size; i++)
+                indices.Add((int)(offset * vertex.AddressBitGranularity) + i);
+            return indices;
         }
 	}
 
