@@ -59,8 +59,9 @@ namespace Intel.DAL.Common.IState {
         // the bit indices of size bits from the address offset
         private IndexList AddressIndices(long offset, int size) {
             IndexList indices = new IndexList();
+            int start = (int)(offset * vertex.AddressBitGranularity);
             for (int i = 0; i < size; i++)
-                indices.Add((int)(offset * vertex.AddressBitGranularity) + i);
+                indices.Add(start + i);
             return indices;
         }
 	}
