@@ -12,13 +12,6 @@ namespace Intel.DAL.Common.IState.Tests
 			return new BitDataAddressable(new ByteVertex(), new BitData(0xA5C3, 16));
 		}
 
-		private static IndexList Indices(params int[] indices)
-		{
-			IndexList list = new IndexList();
-			list.AddRange(indices);
-			return list;
-		}
-
 		[Fact]
 		public void ReadsByAddressSizeAndIndices()
 		{
@@ -26,7 +19,7 @@ namespace Intel.DAL.Common.IState.Tests
 
 			Assert.Equal("0xa5", state.AddressableStateRead(1).ToString());
 			Assert.Equal("0x3", state.AddressableStateRead(0, 4).ToString());
-			Assert.Equal("0x3", state.AddressableStateRead(Indices(15, 0)).ToString());
+			Assert.Equal("0x3", state.AddressableStateRead(new IndexList { 15, 0 }).ToString());
 		}
 
 		[Fact]
@@ -56,7 +49,7 @@ namespace Intel.DAL.Common.IState.Tests
 		{
 			BitDataAddressable state = State();
 
-			state.AddressableStateWrite(new BitData(0x2, 2), Indices(15, 1));
+			state.AddressableStateWrite(new BitData(0x2, 2), new IndexList { 15, 1 });
 
 			Assert.Equal("0x25c3", state.ToString());
 		}
