@@ -35,13 +35,17 @@ namespace Intel.DAL.Common.IState.Tests
 		[Fact]
 		public void VirtualDescriptorGivesAndCopiesItsExpression()
 		{
-			BindDescriptorDataStoreVirtual descriptor = new BindDescriptorDataStoreVirtual("root.ref");
+			BindDescriptorDataStoreVirtual descriptor = new BindDescriptorDataStoreVirtual("root.ref") { Data = new BitData(0xA5, 8), Offset = 4, Perms = EPerm.Read };
+			BindDescriptorDataStoreVirtual copy = (BindDescriptorDataStoreVirtual)descriptor.Copy();
 			string expression;
 
 			Assert.True(descriptor.TryGetVirtualValueRef(null, out expression));
 			Assert.Equal("root.ref", expression);
-			Assert.True(((BindDescriptorDataStoreVirtual)descriptor.Copy()).TryGetVirtualValueRef(null, out expression));
+			Assert.True(copy.TryGetVirtualValueRef(null, out expression));
 			Assert.Equal("root.ref", expression);
+			Assert.Same(descriptor.Data, copy.Data);
+			Assert.Equal(4, copy.Offset);
+			Assert.Equal(EPerm.Read, copy.Perms);
 		}
 
 		[Fact]

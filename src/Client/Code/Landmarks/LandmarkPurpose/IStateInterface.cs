@@ -70,7 +70,7 @@ namespace Intel.DAL.Common.IState {
 
 		public override BindDescriptor Copy()
 		{
-			return new BindDescriptorDataStoreVirtual(virtualValueRef);
+			return new BindDescriptorDataStoreVirtual(virtualValueRef) { Data = Data, Offset = Offset, Perms = Perms };
 		}
 
 		public override string ToString()
